@@ -27,6 +27,7 @@ namespace EPOD
         [STAThread]
         private static void Main()
         {
+            Version = typeof(Program).Assembly.GetName().Version.ToString();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += Application_ThreadException;
@@ -259,7 +260,7 @@ namespace EPOD
             if (config == null)
             {
                 // First run only: a placeholder row with empty type and plant code, which the
-                // configuration view is expected to fill in.
+                // configuration view fills in through Program.Config.
                 config = new Config
                 {
                     ConfigId = "DEFAULT",
@@ -273,6 +274,8 @@ namespace EPOD
 
                 DbContext.Configs.Add(config);
                 DbContext.SaveChanges();
+
+                Config = config;
 
                 using (var cfgV = new ConfigView())
                 {
