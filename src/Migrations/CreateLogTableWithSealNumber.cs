@@ -33,10 +33,10 @@ namespace EPOD.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        UserName = c.String(nullable: false),
-                        Action = c.String(nullable: false),
-                        NewContent = c.String(nullable: false),
-                        Record = c.String(nullable: false, maxLength: 100),
+                        Name = c.String(nullable: false),
+                        Message = c.String(nullable: false),
+                        StackTrace = c.String(nullable: false),
+                        Username = c.String(nullable: false, maxLength: 100),
                     })
                 .PrimaryKey(t => t.Id);
             
