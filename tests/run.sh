@@ -11,4 +11,4 @@ if [ -z "${DISPLAY:-}" ]; then
     sleep 1
 fi
 MONO_IOMAP=all mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-    tests/bin/Debug/net48/EPOD.Tests.dll -parallel none
+    tests/bin/Debug/net48/EPOD.Tests.dll -parallel none -noshadow
