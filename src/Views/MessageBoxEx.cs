@@ -24,7 +24,7 @@ namespace EPOD.Views
 				var layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 2 };
 				var image = IconOf(icon);
 				layout.Controls.Add(new PictureBox { Image = image, Size = image == null ? Size.Empty : image.Size });
-				layout.Controls.Add(new LabelControl { Text = text, AutoSize = true, MaximumSize = new Size(400, 0) });
+				layout.Controls.Add(new LabelControl { Text = text, MaximumSize = new Size(400, 0) });
 				var row = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Fill };
 				foreach (var answer in AnswersOf(buttons))
 				{

@@ -10,12 +10,33 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
+    /// <summary>
+    /// Binds each control's data bindings as it is added, as Windows Forms does on Windows; Mono
+    /// binds them only when the form is shown.
+    /// </summary>
     public class XtraForm : Form
     {
+        public XtraForm()
+        {
+            BindingContext = new BindingContext();
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            e.Control.BindingContext = BindingContext;
+        }
     }
 
+    /// <summary>
+    /// Sizes itself to its text, as DevExpress labels do.
+    /// </summary>
     public class LabelControl : Label
     {
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
     }
 
     public class SimpleButton : Button
@@ -24,12 +45,18 @@ namespace DevExpress.XtraEditors
 
     internal static class EditValue
     {
-        internal static void Changed(Control editor, EventHandler handler)
+        /// <summary>
+        /// Writes the value to the bound row itself: Mono's Binding.WriteValue does nothing until
+        /// the form is shown.
+        /// </summary>
+        internal static void Changed(Control editor, object value, EventHandler handler)
         {
             var binding = editor.DataBindings["EditValue"];
-            if (binding != null && binding.IsBinding)
+            var rows = binding == null ? null : binding.BindingManagerBase;
+            if (rows != null && rows.Position >= 0)
             {
-                binding.WriteValue();
+                var property = rows.GetItemProperties().Find(binding.BindingMemberInfo.BindingField, true);
+                property.SetValue(rows.Current, Convert.ChangeType(value, property.PropertyType));
             }
             if (handler != null)
             {
@@ -60,7 +87,7 @@ namespace DevExpress.XtraEditors
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            XtraEditors.EditValue.Changed(this, EditValueChanged);
+            XtraEditors.EditValue.Changed(this, EditValue, EditValueChanged);
         }
     }
 
@@ -100,7 +127,7 @@ namespace DevExpress.XtraEditors
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            XtraEditors.EditValue.Changed(this, EditValueChanged);
+            XtraEditors.EditValue.Changed(this, EditValue, EditValueChanged);
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
@@ -135,7 +162,7 @@ namespace DevExpress.XtraEditors
         protected override void OnValueChanged(EventArgs e)
         {
             base.OnValueChanged(e);
-            XtraEditors.EditValue.Changed(this, EditValueChanged);
+            XtraEditors.EditValue.Changed(this, EditValue, EditValueChanged);
         }
     }
 
@@ -161,7 +188,7 @@ namespace DevExpress.XtraEditors
         protected override void OnCheckedChanged(EventArgs e)
         {
             base.OnCheckedChanged(e);
-            XtraEditors.EditValue.Changed(this, EditValueChanged);
+            XtraEditors.EditValue.Changed(this, EditValue, EditValueChanged);
         }
     }
 }

@@ -264,7 +264,9 @@ namespace DevExpress.XtraReports.UI
                 }
                 else if (!string.IsNullOrEmpty(Text))
                 {
-                    graphics.DrawString(Text, font, Brushes.Black, place);
+                    // From its corner: Mono's printer graphics take a layout box's height in device
+                    // pixels and would drop lines that then do not fit.
+                    graphics.DrawString(Text, font, Brushes.Black, place.Location);
                 }
             }
         }
