@@ -26,6 +26,9 @@ namespace EPOD.Views
 			base.OnLoad(e);
 
 			Program.RefreshConfig();
+			// Plain notes, not lazy-loading proxies: Mono's DataGridView reads a proxy's properties
+			// in another order than its columns were bound in. The lines are loaded with each note.
+			Program.DbContext.Configuration.ProxyCreationEnabled = false;
 			LoadNotes();
 
 			tmrRefresh.Interval = Program.AUTO_REFRESH_TIMER * 1000;
