@@ -15,6 +15,15 @@ var records = app.Configuration["TRIPDATA_RECORDS"] ?? "/tmp/epod-tripdata";
 var trips = Path.Combine(records, "trips");
 var gate = new object();
 
+// Each answer closes its connection: Mono's HttpWebRequest, sending again on a kept-alive
+// connection from the Windows Forms thread (a synchronous WCF call), waits for its answer until
+// the timeout.
+app.Use((context, next) =>
+{
+    context.Response.Headers.Connection = "close";
+    return next(context);
+});
+
 app.MapPost("/Services/tripdata.asmx", async (HttpRequest request) =>
 {
     XElement call;
