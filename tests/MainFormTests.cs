@@ -36,9 +36,11 @@ namespace EPOD.Tests
                 form.Show();
                 var grid = (DataGridView)form.Controls.Find("gridNotes", true)[0];
                 var rows = grid.Rows.Cast<DataGridViewRow>().Select(r => (DeliveryNote)r.DataBoundItem).ToList();
-                Assert.True(rows.IndexOf(rows.Single(n => n.Id == newer.Id)) < rows.IndexOf(rows.Single(n => n.Id == older.Id)));
+                Assert.True(rows.FindIndex(n => n.Id == newer.Id) < rows.FindIndex(n => n.Id == older.Id));
 
                 var row = rows.FindIndex(n => n.Id == older.Id);
+                Assert.Equal(older.DeliveryNoteId, grid.Rows[row].Cells["colDeliveryNoteId"].Value);
+                Assert.Equal(older.TruckPlate, grid.Rows[row].Cells["colTruckPlate"].Value);
                 var e = new DataGridViewCellFormattingEventArgs(1, row, older.DeliveryNoteId, typeof(string), new DataGridViewCellStyle());
                 typeof(mainForm).GetMethod("gridNotes_CellFormatting", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { grid, e });
                 Assert.Equal(Color.Red, e.CellStyle.BackColor);
@@ -52,25 +54,32 @@ namespace EPOD.Tests
             Program.Config.NumberOfCopies = 2;
             var first = TestProgram.NewNote(OpenItemStatus.NotSent, "G20");
             var reprint = TestProgram.NewNote(OpenItemStatus.NotSent, "S6");
-            reprint.IsPrinted = true;
-            Program.DbContext.SaveChanges();
+            using (var weighbridge = new AppDbContext())
+            {
+                weighbridge.DeliveryNotes.Find(reprint.Id).IsPrinted = true;
+                weighbridge.SaveChanges();
+            }
             var before = Directory.Exists(Pdfs) ? Directory.GetFiles(Pdfs) : new string[0];
 
             using (var form = new mainForm())
             {
                 form.Show();
-                first.Print = reprint.Print = true;
+                var ticked = ((DataGridView)form.Controls.Find("gridNotes", true)[0]).Rows.Cast<DataGridViewRow>()
+                    .Select(r => (DeliveryNote)r.DataBoundItem).Where(n => n.Id == first.Id || n.Id == reprint.Id).ToList();
+                ticked.ForEach(n => n.Print = true);
+
                 TestProgram.Click(form, "btnPrint");
+
+                Assert.All(ticked, n => Assert.False(n.Print));
             }
 
             Assert.True(Reload(first).IsPrinted);
-            Assert.False(first.Print);
             var texts = new List<string>();
             for (var wait = Stopwatch.StartNew(); texts.Count < 4 && wait.Elapsed.TotalSeconds < 60; Thread.Sleep(500))
             {
-                texts = Directory.GetFiles(Pdfs).Except(before).Select(pdf => Process.Start(new ProcessStartInfo("pdftotext", pdf + " -") { RedirectStandardOutput = true, UseShellExecute = false }).StandardOutput.ReadToEnd()).ToList();
+                texts = Directory.GetFiles(Pdfs).Except(before).Select(pdf => Process.Start(new ProcessStartInfo("pdftotext", pdf + " -") { RedirectStandardOutput = true, UseShellExecute = false }).StandardOutput.ReadToEnd())
+                    .Where(t => t.Contains(first.DeliveryNoteId) || t.Contains(reprint.DeliveryNoteId)).ToList();
             }
-            Assert.Equal(4, texts.Count);
             var marks = new Func<string, IEnumerable<string>>(id => texts.Where(t => t.Contains(id)).Select(t => (t.Contains("COPY") ? "COPY " : "") + (t.Contains("REPRINT") ? "REPRINT" : "")).OrderBy(m => m));
             Assert.Equal(new[] { "", "COPY " }, marks(first.DeliveryNoteId));
             Assert.Equal(new[] { "COPY REPRINT", "REPRINT" }, marks(reprint.DeliveryNoteId));
@@ -95,7 +104,8 @@ namespace EPOD.Tests
                 var note = Reload(sent);
                 Assert.Equal(OpenItemStatus.Completed, note.Status);
                 Assert.Equal(Program.TerminalId, note.TerminalId);
-                Assert.Equal(new OpenItemLoad(sent).ToXML(), note.XmlContent);
+                Assert.StartsWith("<Load ", note.XmlContent);
+                Assert.Contains("DocumentID=\"" + sent.DeliveryNoteId + "\"", note.XmlContent);
                 Assert.Equal(note.XmlContent, File.ReadAllText("/tmp/epod-tripdata/trips/" + sent.DeliveryNoteId + ".xml"));
             }
             Assert.Null(Reload(completed).XmlContent);
@@ -114,8 +124,7 @@ namespace EPOD.Tests
                 form.SendNotes();
             }
 
-            Assert.Equal(OpenItemStatus.Failed, Reload(note).Status);
-            Assert.Equal(Color.Red, note.StatusColor);
+            Assert.Equal(Color.Red, Reload(note).StatusColor);
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Configuration;
 using System.Data.Entity;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -15,14 +14,14 @@ using Xunit;
 namespace EPOD.Tests
 {
     /// <summary>
-    /// Runs the program's own start-up, after its connection check, once per test run on a
-    /// database of its own, and answers the dialogs it shows.
+    /// Runs the program's own start-up, after its connection check, once per test run on the
+    /// fresh database tests/run.sh names, and answers the dialogs it shows.
     /// </summary>
     internal static class TestProgram
     {
         public const string PlantCode = "0F3Z", PlantName = "Test Plant", PlantType = "Cement", TerminalId = "T01";
 
-        public static string Database { get; private set; }
+        private static bool started;
 
         /// <summary>
         /// The DEFAULT row as the first run left it.
@@ -34,8 +33,9 @@ namespace EPOD.Tests
         /// </summary>
         public static void Start()
         {
-            if (Database == null)
+            if (!started)
             {
+                started = true;
                 FirstRun();
             }
             Program.RefreshConfig();
@@ -43,8 +43,6 @@ namespace EPOD.Tests
 
         private static void FirstRun()
         {
-            Database = "EPOD_Test_" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
-            SetConnectionString(new SqlConnectionStringBuilder(ConnectionString) { InitialCatalog = Database }.ToString());
             var configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             configuration.AppSettings.Settings.Remove("TERMINAL_ID");
             configuration.AppSettings.Settings.Remove("PRINTER_NAME");
@@ -68,7 +66,7 @@ namespace EPOD.Tests
         }
 
         /// <summary>
-        /// A note as the weighbridge writes it, with a line for each material given.
+        /// A note as the weighbridge writes it into the database, with a line for each material.
         /// </summary>
         public static DeliveryNote NewNote(OpenItemStatus status, params string[] materials)
         {
@@ -82,8 +80,11 @@ namespace EPOD.Tests
             {
                 note.DeliveryNoteLines.Add(new DeliveryNoteLine { MaterialId = material, Description = material + " crushed stone", Qty = 12.5, UnitOfMeasure = "TON" });
             }
-            Program.DbContext.DeliveryNotes.Add(note);
-            Program.DbContext.SaveChanges();
+            using (var weighbridge = new AppDbContext())
+            {
+                weighbridge.DeliveryNotes.Add(note);
+                weighbridge.SaveChanges();
+            }
             return note;
         }
 
@@ -97,7 +98,6 @@ namespace EPOD.Tests
             var configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             configuration.ConnectionStrings.ConnectionStrings["DbContext"].ConnectionString = connectionString;
             configuration.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("connectionStrings");
         }
 
         public static object Call(string method, params object[] args)

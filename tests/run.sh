@@ -5,6 +5,8 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 bash stubs/start.sh
 dotnet build tests/EPOD.Tests.csproj -v q -nologo
+# A fresh database for each run: the tests start the program on it as on a first run.
+sed -i "s/Initial Catalog=[^;]*/Initial Catalog=EPOD_Test_$(date +%Y%m%d%H%M%S)/" tests/bin/Debug/net48/EPOD.Tests.dll.config
 if [ -z "${DISPLAY:-}" ]; then
     Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 &
     export DISPLAY=:97
