@@ -17,7 +17,12 @@ namespace EPOD.Reports
             this.lblTitle.Font = new Font("Arial", 14F, FontStyle.Bold);
             this.lblMark = Label(ReportHeader, 380, 80, 200, 30, null);
             this.lblMark.Font = new Font("Arial", 14F, FontStyle.Bold);
-            this.picQala = new XRPictureBox { Name = "picQala", Location = new Point(627, 75), Size = new Size(100, 50), Visible = false, Image = new Bitmap(100, 50) };
+            var placeholder = new Bitmap(100, 50);
+            using (var graphics = Graphics.FromImage(placeholder))
+            {
+                graphics.Clear(Color.White);
+            }
+            this.picQala = new XRPictureBox { Name = "picQala", Location = new Point(627, 75), Size = new Size(100, 50), Visible = false, Image = placeholder };
             this.ReportHeader.Controls.Add(this.picQala);
             Label(ReportHeader, 0, 130, 360, 20, "Delivery Note No: {0}", "DeliveryNote.DeliveryNoteId");
             Label(ReportHeader, 380, 130, 347, 20, "Order No: {0}", "DeliveryNote.LogonOrderNumber");

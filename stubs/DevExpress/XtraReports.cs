@@ -264,9 +264,10 @@ namespace DevExpress.XtraReports.UI
                 }
                 else if (!string.IsNullOrEmpty(Text))
                 {
-                    // From its corner: Mono's printer graphics take a layout box's height in device
-                    // pixels and would drop lines that then do not fit.
-                    graphics.DrawString(Text, font, Brushes.Black, place.Location);
+                    // Mono's printer graphics place text in points, not in hundredths of an inch as
+                    // all else, and drop the lines that do not fit a layout box, so the text is
+                    // drawn from its corner, moved into points.
+                    graphics.DrawString(Text, font, Brushes.Black, place.X * 0.72f, place.Y * 0.72f);
                 }
             }
         }

@@ -10,8 +10,7 @@ namespace DevExpress.XtraWaitForm
     {
         public WaitForm()
         {
-            FormBorderStyle = FormBorderStyle.FixedSingle;
-            ControlBox = false;
+            FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
         }
@@ -29,7 +28,7 @@ namespace DevExpress.XtraSplashScreen
             CloseForm(false);
             form = (Form)Activator.CreateInstance(type);
             form.Show();
-            form.Refresh();
+            Application.DoEvents();
         }
 
         public static void CloseForm(bool throwExceptionIfAlreadyClosed)
