@@ -86,6 +86,29 @@ namespace EPOD.Tests
         }
 
         [Fact]
+        public void RefreshPrintsNewNotesWhenPrintingAutomatically()
+        {
+            TestProgram.Start();
+            var note = TestProgram.NewNote(OpenItemStatus.NotSent, "G20");
+            using (var form = new mainForm())
+            {
+                form.Show();
+                Program.Config.PrintAutomatically = true;
+                Program.Config.NumberOfCopies = 1;
+                try
+                {
+                    typeof(mainForm).GetMethod("tmrRefresh_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                }
+                finally
+                {
+                    Program.Config.PrintAutomatically = false;
+                }
+            }
+
+            Assert.True(Reload(note).IsPrinted);
+        }
+
+        [Fact]
         public void SendCompletesUnsentAndFailedNotesAndLeavesTheOthers()
         {
             TestProgram.Start();
