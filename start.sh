@@ -18,7 +18,7 @@ if [ -n "${EPOD_SAMPLE_NOTES:-}" ]; then
         until [ "$(runuser -u postgres -- psql -d "$database" -tAc "SELECT 1 FROM dbo.\"Config\" WHERE \"ConfigId\" = 'DEFAULT'" 2>/dev/null)" = 1 ]; do
             sleep 2
         done
-        runuser -u postgres -- psql -q -d "$database" -f stubs/SqlServer/sample-notes.sql
+        runuser -u postgres -- psql -q -d "$database" < stubs/SqlServer/sample-notes.sql
     ) &
 fi
 cd src/bin/Debug/net48
