@@ -22,56 +22,17 @@ namespace EPOD.Views
 			using (var timer = new Timer { Interval = (int)Math.Max(1, Math.Min(timeout, int.MaxValue)) })
 			{
 				var layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 2 };
-				var image = IconOf(icon);
+				var image = icon == MessageBoxIcon.Warning ? SystemIcons.Warning.ToBitmap() : null;
 				layout.Controls.Add(new PictureBox { Image = image, Size = image == null ? Size.Empty : image.Size });
 				layout.Controls.Add(new LabelControl { Text = text, MaximumSize = new Size(400, 0) });
 				var row = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Fill };
-				foreach (var answer in AnswersOf(buttons))
-				{
-					row.Controls.Add(new SimpleButton { Text = answer.ToString(), DialogResult = answer });
-				}
+				row.Controls.Add(new SimpleButton { Text = DialogResult.OK.ToString(), DialogResult = DialogResult.OK });
 				layout.Controls.Add(row);
 				layout.SetColumnSpan(row, 2);
 				form.Controls.Add(layout);
 				timer.Tick += (sender, e) => form.DialogResult = DialogResult.Cancel;
 				timer.Start();
 				return form.ShowDialog();
-			}
-		}
-
-		private static DialogResult[] AnswersOf(MessageBoxButtons buttons)
-		{
-			switch (buttons)
-			{
-				case MessageBoxButtons.OKCancel:
-					return new[] { DialogResult.Cancel, DialogResult.OK };
-				case MessageBoxButtons.AbortRetryIgnore:
-					return new[] { DialogResult.Ignore, DialogResult.Retry, DialogResult.Abort };
-				case MessageBoxButtons.YesNoCancel:
-					return new[] { DialogResult.Cancel, DialogResult.No, DialogResult.Yes };
-				case MessageBoxButtons.YesNo:
-					return new[] { DialogResult.No, DialogResult.Yes };
-				case MessageBoxButtons.RetryCancel:
-					return new[] { DialogResult.Cancel, DialogResult.Retry };
-				default:
-					return new[] { DialogResult.OK };
-			}
-		}
-
-		private static Bitmap IconOf(MessageBoxIcon icon)
-		{
-			switch (icon)
-			{
-				case MessageBoxIcon.Hand:
-					return SystemIcons.Hand.ToBitmap();
-				case MessageBoxIcon.Question:
-					return SystemIcons.Question.ToBitmap();
-				case MessageBoxIcon.Exclamation:
-					return SystemIcons.Exclamation.ToBitmap();
-				case MessageBoxIcon.Asterisk:
-					return SystemIcons.Asterisk.ToBitmap();
-				default:
-					return null;
 			}
 		}
 	}
