@@ -164,6 +164,19 @@ namespace DevExpress.XtraEditors
             base.OnValueChanged(e);
             XtraEditors.EditValue.Changed(this, EditValue, EditValueChanged);
         }
+
+        /// <summary>
+        /// Takes the typed text as the value when the editor is left, as Windows does; Mono's
+        /// NumericUpDown puts its old value back instead.
+        /// </summary>
+        protected override void OnLeave(EventArgs e)
+        {
+            if (UserEdit)
+            {
+                ValidateEditText();
+            }
+            base.OnLeave(e);
+        }
     }
 
     public class CheckEdit : CheckBox
