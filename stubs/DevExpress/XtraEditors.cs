@@ -167,14 +167,12 @@ namespace DevExpress.XtraEditors
 
         /// <summary>
         /// Takes the typed text as the value when the editor is left, as Windows does; Mono's
-        /// NumericUpDown puts its old value back instead.
+        /// NumericUpDown puts its old value back instead. UserEdit is not asked: Mono leaves it
+        /// false after rewriting an unchanged text, so a number typed next would be lost.
         /// </summary>
         protected override void OnLeave(EventArgs e)
         {
-            if (UserEdit)
-            {
-                ValidateEditText();
-            }
+            ValidateEditText();
             base.OnLeave(e);
         }
     }
