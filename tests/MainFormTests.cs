@@ -77,7 +77,7 @@ namespace EPOD.Tests
             var texts = new List<string>();
             for (var wait = Stopwatch.StartNew(); texts.Count < 4 && wait.Elapsed.TotalSeconds < 60; Thread.Sleep(500))
             {
-                texts = Directory.GetFiles(Pdfs).Except(before).Select(pdf => Process.Start(new ProcessStartInfo("pdftotext", pdf + " -") { RedirectStandardOutput = true, UseShellExecute = false }).StandardOutput.ReadToEnd())
+                texts = Directory.GetFiles(Pdfs).Except(before).Select(pdf => Process.Start(new ProcessStartInfo("pdftotext", pdf + " -") { RedirectStandardOutput = true, UseShellExecute = false }).StandardOutput.ReadToEnd().Replace("\uFB00", "ff"))
                     .Where(t => t.Contains(first.DeliveryNoteId) || t.Contains(reprint.DeliveryNoteId)).ToList();
             }
             var marks = new Func<string, IEnumerable<string>>(id => texts.Where(t => t.Contains(id)).Select(t => (t.Contains("COPY") ? "COPY " : "") + (t.Contains("REPRINT") ? "REPRINT" : "")).OrderBy(m => m));
