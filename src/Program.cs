@@ -87,8 +87,8 @@ namespace EPOD
             // bad server.
             cbs.ConnectTimeout = 3;
 
-            // Retries while the connection fails, stopping after about seven attempts, each
-            // showing the connection string dialog.
+            // While the connection fails the connection string dialog is shown, and the program
+            // restarts with what was saved.
             while (!CreateConnection(cbs.ToString()) && count++ <= 5)
             {
                 using (var csv = new ConnectionStringView())
@@ -101,8 +101,11 @@ namespace EPOD
                 );
                 cbs.ConnectTimeout = 3;
 
-                // Restarts so the edited connection string is read fresh by the whole application.
+                // Restarts so the edited connection string is read fresh by the whole application:
+                // the lock is let go so the new copy can take it, and this copy ends.
+                mutex.Close();
                 Application.Restart();
+                Environment.Exit(0);
             }
         }
 
