@@ -21,8 +21,9 @@ namespace EPOD.Views
 
 			#region --Controls set from config file --
 			var defaultPrinter = Program.DefaultPrinter;
-			ManagementObjectSearcher mos = new ManagementObjectSearcher("SELECT * from Win32_Printer");
-			foreach (ManagementObject mo in mos.Get())
+			using (ManagementObjectSearcher mos = new ManagementObjectSearcher("SELECT * from Win32_Printer"))
+			using (ManagementObjectCollection printers = mos.Get())
+			foreach (ManagementObject mo in printers)
 			{
 				object name = mo.GetPropertyValue("Name");
 				var status = mo.GetPropertyValue("Status");
@@ -35,6 +36,7 @@ namespace EPOD.Views
 					defaultPrinter = name.ToString();
 				}
 				cboDefaultPrinter.Properties.Items.Add(name.ToString());
+				mo.Dispose();
 			}
 			// The text is set only when the printer came from Windows; otherwise the bound value
 			// is left as it is.

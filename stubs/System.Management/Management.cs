@@ -50,7 +50,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> objects;
 
@@ -63,9 +63,13 @@ namespace System.Management
         {
             return objects.GetEnumerator();
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private readonly Dictionary<string, object> properties;
 
@@ -82,6 +86,10 @@ namespace System.Management
                 throw new ManagementException("Not found: " + propertyName);
             }
             return value;
+        }
+
+        public void Dispose()
+        {
         }
     }
 
