@@ -29,7 +29,7 @@ namespace EPOD.Tests
                 TestProgram.Edit(view, "cboPlantType", "Aggregates");
                 TestProgram.Edit(view, "txtNumberOfCopies", 2m);
                 TestProgram.Edit(view, "cboDefaultPrinter", "PDF");
-                TestProgram.Edit(view, "comboBoxEdit1", true);
+                TestProgram.Edit(view, "chkPrintAutomatically", true);
                 TestProgram.Edit(view, "txtHODIMDatabaseName", "HODIM2");
                 TestProgram.Edit(view, "txtCompanyInfo", "Quarry Co");
                 TestProgram.Edit(view, "txtContactInfo", "Tel 1");

@@ -22,7 +22,7 @@ namespace EPOD.Views
 			this.cboPlantType = new DevExpress.XtraEditors.ComboBoxEdit();
 			this.lblPlantType = new DevExpress.XtraEditors.LabelControl();
 			this.txtPlantId = new DevExpress.XtraEditors.TextEdit();
-			this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+			this.lblPlantId = new DevExpress.XtraEditors.LabelControl();
 			this.btnSave = new DevExpress.XtraEditors.SimpleButton();
 			this.lblCompanyInfo = new DevExpress.XtraEditors.LabelControl();
 			this.txtCompanyInfo = new DevExpress.XtraEditors.MemoEdit();
@@ -30,13 +30,13 @@ namespace EPOD.Views
 			this.lblContactInfo = new DevExpress.XtraEditors.LabelControl();
 			this.lblNumberOfCopies = new DevExpress.XtraEditors.LabelControl();
 			this.txtNumberOfCopies = new DevExpress.XtraEditors.SpinEdit();
-			this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
+			this.lblDefaultPrinter = new DevExpress.XtraEditors.LabelControl();
 			this.cboDefaultPrinter = new DevExpress.XtraEditors.ComboBoxEdit();
-			this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
-			this.comboBoxEdit1 = new DevExpress.XtraEditors.CheckEdit();
+			this.lblPrint = new DevExpress.XtraEditors.LabelControl();
+			this.chkPrintAutomatically = new DevExpress.XtraEditors.CheckEdit();
 			this.lblHodimDbName = new DevExpress.XtraEditors.LabelControl();
 			this.txtHODIMDatabaseName = new DevExpress.XtraEditors.TextEdit();
-			this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
+			this.lblTerminalId = new DevExpress.XtraEditors.LabelControl();
 			this.txtTerminalId = new DevExpress.XtraEditors.TextEdit();
 			((System.ComponentModel.ISupportInitialize)(this.txtName.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.configBindingSource)).BeginInit();
@@ -46,7 +46,7 @@ namespace EPOD.Views
 			((System.ComponentModel.ISupportInitialize)(this.txtContactInfo.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtNumberOfCopies.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.cboDefaultPrinter.Properties)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.comboBoxEdit1.Properties)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.chkPrintAutomatically.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtHODIMDatabaseName.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtTerminalId.Properties)).BeginInit();
 			this.SuspendLayout();
@@ -103,13 +103,13 @@ namespace EPOD.Views
 			this.txtPlantId.Size = new System.Drawing.Size(92, 20);
 			this.txtPlantId.TabIndex = 1;
 			// 
-			// labelControl1
+			// lblPlantId
 			// 
-			this.labelControl1.Location = new System.Drawing.Point(12, 12);
-			this.labelControl1.Name = "labelControl1";
-			this.labelControl1.Size = new System.Drawing.Size(37, 13);
-			this.labelControl1.TabIndex = 0;
-			this.labelControl1.Text = "Plant Id";
+			this.lblPlantId.Location = new System.Drawing.Point(12, 12);
+			this.lblPlantId.Name = "lblPlantId";
+			this.lblPlantId.Size = new System.Drawing.Size(37, 13);
+			this.lblPlantId.TabIndex = 0;
+			this.lblPlantId.Text = "Plant Id";
 			// 
 			// btnSave
 			// 
@@ -190,13 +190,13 @@ namespace EPOD.Views
 			this.txtNumberOfCopies.Size = new System.Drawing.Size(92, 20);
 			this.txtNumberOfCopies.TabIndex = 5;
 			// 
-			// labelControl2
+			// lblDefaultPrinter
 			// 
-			this.labelControl2.Location = new System.Drawing.Point(12, 103);
-			this.labelControl2.Name = "labelControl2";
-			this.labelControl2.Size = new System.Drawing.Size(70, 13);
-			this.labelControl2.TabIndex = 8;
-			this.labelControl2.Text = "Default Printer";
+			this.lblDefaultPrinter.Location = new System.Drawing.Point(12, 103);
+			this.lblDefaultPrinter.Name = "lblDefaultPrinter";
+			this.lblDefaultPrinter.Size = new System.Drawing.Size(70, 13);
+			this.lblDefaultPrinter.TabIndex = 8;
+			this.lblDefaultPrinter.Text = "Default Printer";
 			// 
 			// cboDefaultPrinter
 			// 
@@ -208,24 +208,24 @@ namespace EPOD.Views
 			this.cboDefaultPrinter.Size = new System.Drawing.Size(283, 20);
 			this.cboDefaultPrinter.TabIndex = 9;
 			// 
-			// labelControl3
+			// lblPrint
 			// 
-			this.labelControl3.Location = new System.Drawing.Point(12, 193);
-			this.labelControl3.Name = "labelControl3";
-			this.labelControl3.Size = new System.Drawing.Size(22, 13);
-			this.labelControl3.TabIndex = 12;
-			this.labelControl3.Text = "Print";
+			this.lblPrint.Location = new System.Drawing.Point(12, 193);
+			this.lblPrint.Name = "lblPrint";
+			this.lblPrint.Size = new System.Drawing.Size(22, 13);
+			this.lblPrint.TabIndex = 12;
+			this.lblPrint.Text = "Print";
 			// 
-			// comboBoxEdit1
+			// chkPrintAutomatically
 			// 
-			this.comboBoxEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.configBindingSource, "PrintAutomatically", true));
-			this.comboBoxEdit1.EditValue = null;
-			this.comboBoxEdit1.Location = new System.Drawing.Point(12, 212);
-			this.comboBoxEdit1.Name = "comboBoxEdit1";
-			this.comboBoxEdit1.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Default;
-			this.comboBoxEdit1.Properties.Caption = "Automatically";
-			this.comboBoxEdit1.Size = new System.Drawing.Size(92, 19);
-			this.comboBoxEdit1.TabIndex = 13;
+			this.chkPrintAutomatically.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.configBindingSource, "PrintAutomatically", true));
+			this.chkPrintAutomatically.EditValue = null;
+			this.chkPrintAutomatically.Location = new System.Drawing.Point(12, 212);
+			this.chkPrintAutomatically.Name = "chkPrintAutomatically";
+			this.chkPrintAutomatically.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Default;
+			this.chkPrintAutomatically.Properties.Caption = "Automatically";
+			this.chkPrintAutomatically.Size = new System.Drawing.Size(92, 19);
+			this.chkPrintAutomatically.TabIndex = 13;
 			// 
 			// lblHodimDbName
 			// 
@@ -243,13 +243,13 @@ namespace EPOD.Views
 			this.txtHODIMDatabaseName.Size = new System.Drawing.Size(283, 20);
 			this.txtHODIMDatabaseName.TabIndex = 11;
 			// 
-			// labelControl4
+			// lblTerminalId
 			// 
-			this.labelControl4.Location = new System.Drawing.Point(110, 193);
-			this.labelControl4.Name = "labelControl4";
-			this.labelControl4.Size = new System.Drawing.Size(53, 13);
-			this.labelControl4.TabIndex = 14;
-			this.labelControl4.Text = "Terminal Id";
+			this.lblTerminalId.Location = new System.Drawing.Point(110, 193);
+			this.lblTerminalId.Name = "lblTerminalId";
+			this.lblTerminalId.Size = new System.Drawing.Size(53, 13);
+			this.lblTerminalId.TabIndex = 14;
+			this.lblTerminalId.Text = "Terminal Id";
 			// 
 			// txtTerminalId
 			// 
@@ -265,25 +265,25 @@ namespace EPOD.Views
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(310, 479);
 			this.Controls.Add(this.lblHodimDbName);
-			this.Controls.Add(this.labelControl3);
+			this.Controls.Add(this.lblPrint);
 			this.Controls.Add(this.lblNumberOfCopies);
 			this.Controls.Add(this.lblContactInfo);
 			this.Controls.Add(this.lblCompanyInfo);
 			this.Controls.Add(this.btnSave);
 			this.Controls.Add(this.txtPlantId);
-			this.Controls.Add(this.labelControl1);
+			this.Controls.Add(this.lblPlantId);
 			this.Controls.Add(this.cboDefaultPrinter);
 			this.Controls.Add(this.cboPlantType);
 			this.Controls.Add(this.txtTerminalId);
 			this.Controls.Add(this.txtName);
-			this.Controls.Add(this.labelControl2);
-			this.Controls.Add(this.labelControl4);
+			this.Controls.Add(this.lblDefaultPrinter);
+			this.Controls.Add(this.lblTerminalId);
 			this.Controls.Add(this.lblPlantType);
 			this.Controls.Add(this.lblSiteName);
 			this.Controls.Add(this.txtContactInfo);
 			this.Controls.Add(this.txtCompanyInfo);
 			this.Controls.Add(this.txtNumberOfCopies);
-			this.Controls.Add(this.comboBoxEdit1);
+			this.Controls.Add(this.chkPrintAutomatically);
 			this.Controls.Add(this.txtHODIMDatabaseName);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
@@ -299,7 +299,7 @@ namespace EPOD.Views
 			((System.ComponentModel.ISupportInitialize)(this.txtContactInfo.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtNumberOfCopies.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.cboDefaultPrinter.Properties)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.comboBoxEdit1.Properties)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.chkPrintAutomatically.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtHODIMDatabaseName.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtTerminalId.Properties)).EndInit();
 			this.ResumeLayout(false);
@@ -311,7 +311,7 @@ namespace EPOD.Views
 		private DevExpress.XtraEditors.ComboBoxEdit cboPlantType;
 		private DevExpress.XtraEditors.LabelControl lblPlantType;
 		private DevExpress.XtraEditors.TextEdit txtPlantId;
-		private DevExpress.XtraEditors.LabelControl labelControl1;
+		private DevExpress.XtraEditors.LabelControl lblPlantId;
 		private DevExpress.XtraEditors.SimpleButton btnSave;
 		private DevExpress.XtraEditors.LabelControl lblCompanyInfo;
 		private DevExpress.XtraEditors.MemoEdit txtCompanyInfo;
@@ -320,13 +320,13 @@ namespace EPOD.Views
 		private DevExpress.XtraEditors.LabelControl lblNumberOfCopies;
 		private DevExpress.XtraEditors.SpinEdit txtNumberOfCopies;
 		private System.Windows.Forms.BindingSource configBindingSource;
-		private DevExpress.XtraEditors.LabelControl labelControl2;
+		private DevExpress.XtraEditors.LabelControl lblDefaultPrinter;
 		private DevExpress.XtraEditors.ComboBoxEdit cboDefaultPrinter;
-		private DevExpress.XtraEditors.LabelControl labelControl3;
-		private DevExpress.XtraEditors.CheckEdit comboBoxEdit1;
+		private DevExpress.XtraEditors.LabelControl lblPrint;
+		private DevExpress.XtraEditors.CheckEdit chkPrintAutomatically;
 		private DevExpress.XtraEditors.LabelControl lblHodimDbName;
 		private DevExpress.XtraEditors.TextEdit txtHODIMDatabaseName;
-		private DevExpress.XtraEditors.LabelControl labelControl4;
+		private DevExpress.XtraEditors.LabelControl lblTerminalId;
 		private DevExpress.XtraEditors.TextEdit txtTerminalId;
 	}
 }
