@@ -26,12 +26,10 @@ namespace EPOD.Views
 			foreach (ManagementObject mo in printers)
 			{
 				object name = mo.GetPropertyValue("Name");
-				var status = mo.GetPropertyValue("Status");
-				bool flag = (bool)mo.GetPropertyValue("Default");
-				var flag2 = mo.GetPropertyValue("Network");
+				bool isDefault = (bool)mo.GetPropertyValue("Default");
 				// A printer already set in Program.DefaultPrinter wins; otherwise the printer
 				// Windows marks as default is taken.
-				if (flag && string.IsNullOrWhiteSpace(defaultPrinter))
+				if (isDefault && string.IsNullOrWhiteSpace(defaultPrinter))
 				{
 					defaultPrinter = name.ToString();
 				}

@@ -1,6 +1,6 @@
 // Stand-in for System.Management (WMI) under Mono, whose own throws NotImplementedException. Only
 // the Win32_Printer class is answered, from the printers System.Drawing.Printing lists (CUPS under
-// Mono): Name, Status, Default (the system default printer) and Network.
+// Mono): Name and Default (the system default printer).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,14 +33,10 @@ namespace System.Management
             var defaultPrinter = new PrinterSettings().PrinterName;
             return new ManagementObjectCollection(PrinterSettings.InstalledPrinters.Cast<string>().Select(name =>
             {
-                var settings = new PrinterSettings { PrinterName = name };
                 return new ManagementObject(new Dictionary<string, object>
                 {
                     { "Name", name },
-                    { "Status", settings.IsValid ? "OK" : "Unknown" },
                     { "Default", name == defaultPrinter },
-                    // A Windows network printer is named \\server\printer.
-                    { "Network", name.StartsWith(@"\\") },
                 });
             }).ToList());
         }
