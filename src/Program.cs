@@ -80,26 +80,26 @@ namespace EPOD
         {
             var count = 0;
 
-            var cbs = new SqlConnectionStringBuilder(
+            var connectionStringBuilder = new SqlConnectionStringBuilder(
                 ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).ConnectionStrings.ConnectionStrings["DbContext"].ConnectionString
             );
             // Three-second timeout keeps each probe short so the splash screen does not hang on a
             // bad server.
-            cbs.ConnectTimeout = 3;
+            connectionStringBuilder.ConnectTimeout = 3;
 
             // While the connection fails the connection string dialog is shown, and the program
             // restarts with what was saved.
-            while (!CreateConnection(cbs.ToString()) && count++ <= 5)
+            while (!CreateConnection(connectionStringBuilder.ToString()) && count++ <= 5)
             {
-                using (var csv = new ConnectionStringView())
+                using (var connectionStringView = new ConnectionStringView())
                 {
-                    csv.ShowDialog();
+                    connectionStringView.ShowDialog();
                 }
 
-                cbs = new SqlConnectionStringBuilder(
+                connectionStringBuilder = new SqlConnectionStringBuilder(
                     ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).ConnectionStrings.ConnectionStrings["DbContext"].ConnectionString
                 );
-                cbs.ConnectTimeout = 3;
+                connectionStringBuilder.ConnectTimeout = 3;
 
                 // Restarts so the edited connection string is read fresh by the whole application:
                 // the lock is let go so the new copy can take it, and this copy ends.
@@ -280,9 +280,9 @@ namespace EPOD
 
                 Config = config;
 
-                using (var cfgV = new ConfigView())
+                using (var configView = new ConfigView())
                 {
-                    cfgV.ShowDialog();
+                    configView.ShowDialog();
                 }
             }
 
