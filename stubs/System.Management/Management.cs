@@ -32,13 +32,11 @@ namespace System.Management
             }
             var defaultPrinter = new PrinterSettings().PrinterName;
             return new ManagementObjectCollection(PrinterSettings.InstalledPrinters.Cast<string>().Select(name =>
-            {
-                return new ManagementObject(new Dictionary<string, object>
+                new ManagementObject(new Dictionary<string, object>
                 {
                     { "Name", name },
                     { "Default", name == defaultPrinter },
-                });
-            }).ToList());
+                })).ToList());
         }
 
         public void Dispose()
